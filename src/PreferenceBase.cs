@@ -35,7 +35,7 @@ namespace Common.Preferences
                 using (StreamReader streamReader = new StreamReader(path))
                 {
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
-                    result = (T)((object)xmlSerializer.Deserialize(streamReader));
+                    result = (T)xmlSerializer.Deserialize(streamReader);
                 }
             }
             return result;
