@@ -23,22 +23,20 @@ namespace Common.Preferences
         public static T Load(string path)
         {
             FileInfo fileInfo = new FileInfo(path);
-            T result;
             // A missing file or one holding only whitespace yields a fresh T with defaults instead
             // of a deserialization error.
             if (!fileInfo.Exists || string.IsNullOrWhiteSpace(File.ReadAllText(fileInfo.FullName)))
             {
-                result = new T();
+                return new T();
             }
             else
             {
                 using (StreamReader streamReader = new StreamReader(path))
                 {
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
-                    result = (T)xmlSerializer.Deserialize(streamReader);
+                    return (T)xmlSerializer.Deserialize(streamReader);
                 }
             }
-            return result;
         }
 
         public void Save(string path)
