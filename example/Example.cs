@@ -7,7 +7,7 @@ using Common.Preferences;
 WindowSettings settings = WindowSettings.Load(args[0]);
 if (args.Length > 1 && args[1] == "--reset")
 {
-    ((IPreference)settings).SetStandardValues();
+    settings.SetStandardValues();
 }
 else if (args.Length > 1)
 {
